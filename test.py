@@ -31,10 +31,10 @@ try:
           and re.findall(r'<div title="(\w+)" style="[^"]*width:56px;height:50px">(.*?)</div>', page)
           == [(name, '') for name in ('Rectangle', 'diamond1', 'link1', 'link2')]
           and '"Height":"100%","Width":"100%","PaletteItemHeight":50,"PaletteItemWidth":56,"SelectedPaletteName":'
-              '"Flow Shapes","ShowPaletteItemText":false,"DiagramId":"DiagramContent"' in page
+              '"Basic Shapes","ShowPaletteItemText":false,"DiagramId":"DiagramContent"' in page
           and 'id="DiagramContent" style="height:600px;width:100%;"' in page)
     check('the rectangle without colour falls back to white', lambda:
-          [item('Rectangle')[k] for k in ('FillColor', 'Shape', 'OffsetX', 'OffsetY')] == ['white', 'Rectangle', 20, 30])
+          [item('Rectangle')[k] for k in ('FillColor', 'Shape', 'OffsetX', 'OffsetY')] == ['white', 'Rectangle', 20, 15])
     check('the diamond sits at half its size, 20,20, with a blank and a "condition" label', lambda:
           [item('diamond1')[k] for k in ('Shape', 'OffsetX', 'OffsetY')] == ['Diamond', 20, 20]
           and [(l['Text'], l['Mode'], l['TextAlign'], l['Bold'], l['FontColor']) for l in item('diamond1')['Labels']]

@@ -30,7 +30,7 @@ namespace WebApplication2
             symbolpalette.Width = "100%";
             symbolpalette.PaletteItemHeight = 50;
             symbolpalette.PaletteItemWidth = 56;
-            symbolpalette.SelectedPaletteName = "Flow Shapes";
+            symbolpalette.SelectedPaletteName = "Basic Shapes";
             // Item text is hidden, so each 56 by 50 cell shows only the shape.
             symbolpalette.ShowPaletteItemText = false;
             // Must match the ID of the diagram control on the page, or dropped items have no
@@ -115,12 +115,12 @@ namespace WebApplication2
             node.Width = 40;
             node.Height = 30;
             node.OffsetX = (double)node.Width / 2;
-            node.OffsetY = (double)30;
+            node.OffsetY = (double)node.Height / 2;
             // A null color falls back to white, which is what the rectangle gets.
             node.FillColor = color != null ? color : "white";
             node.BorderWidth = 2;
             var textbox = new Syncfusion.JavaScript.DataVisualization.Models.Diagram.Label();
-            textbox.Text = "";
+            textbox.Text = text;
             node.Labels.Add(textbox);
             return node;
         }
