@@ -80,8 +80,8 @@ namespace WebApplication2
             node2.Height = 40;
             // Half the size, 40 / 2 = 20, so the diamond's centre sits at 20,20 and its box starts
             // at the origin.
-            node2.OffsetX = (double)node2.Width / 2;
-            node2.OffsetY = (double)node2.Height / 2;
+            node2.OffsetX = node2.Width / 2;
+            node2.OffsetY = node2.Height / 2;
             node2.Shape = DiagramEnums.BasicShapes.Diamond;
             node2.PathData = "M 397.784,287.875L 369.5,316.159L 341.216,287.875L 369.5,259.591L 397.784,287.875 Z";
             Syncfusion.JavaScript.DataVisualization.Models.Diagram.Label label = new Syncfusion.JavaScript.DataVisualization.Models.Diagram.Label();
@@ -114,8 +114,8 @@ namespace WebApplication2
             node.Name = name;
             node.Width = 40;
             node.Height = 30;
-            node.OffsetX = (double)node.Width / 2;
-            node.OffsetY = (double)node.Height / 2;
+            node.OffsetX = node.Width / 2;
+            node.OffsetY = node.Height / 2;
             // A null color falls back to white, which is what the rectangle gets.
             node.FillColor = color != null ? color : "white";
             node.BorderWidth = 2;
