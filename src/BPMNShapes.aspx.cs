@@ -72,7 +72,7 @@ namespace WebApplication2
         {
             Palette palette = new Palette("Basic Shapes");
             palette.Expanded = true;
-            BasicShape node1 = CreateNodes("Rectangle", "rectangle", null, null, "Process");
+            BasicShape node1 = CreateNode("Rectangle", "rectangle", null, null, "Process");
             palette.AppendChild(node1);
             BasicShape node2 = new BasicShape();
             node2.Name = "diamond1";
@@ -108,7 +108,7 @@ namespace WebApplication2
             symbolpalette.Palettes.Add(palette);
         }
 
-        private BasicShape CreateNodes(string name, string type, Syncfusion.JavaScript.DataVisualization.Models.Collections.Collection points, string color, string text)
+        private BasicShape CreateNode(string name, string type, Syncfusion.JavaScript.DataVisualization.Models.Collections.Collection points, string color, string text)
         {
             BasicShape node = new BasicShape();
             node.Name = name;
@@ -119,9 +119,9 @@ namespace WebApplication2
             // A null color falls back to white, which is what the rectangle gets.
             node.FillColor = color != null ? color : "white";
             node.BorderWidth = 2;
-            var textbox = new Syncfusion.JavaScript.DataVisualization.Models.Diagram.Label();
-            textbox.Text = text;
-            node.Labels.Add(textbox);
+            var label = new Syncfusion.JavaScript.DataVisualization.Models.Diagram.Label();
+            label.Text = text;
+            node.Labels.Add(label);
             return node;
         }
     }
